@@ -32,7 +32,7 @@ namespace Musin {
         this.Visible = false;
         playListPath = Path.Combine (
 			Environment.GetFolderPath (Environment.SpecialFolder.CommonApplicationData), 
-			"Bramedor Software\\Musin\\MusinPlaylist.m3u"
+			"Bramedor Software", "Musin", "MusinPlaylist.m3u"
 		);
         SetHotKey ();
         Indexer.Instance.LoadErrorOccured += new EventHandler<Indexer.LoadErrorOccuredEventArgs > ( Indexer_LoadErrorOccured );
@@ -93,7 +93,15 @@ namespace Musin {
         searchBox.Text = "";
         isShown = true; 
         Visible = true; 
-        SetForegroundWindow (Handle.ToInt32 ()); 
+        try {
+          SetForegroundWindow (Handle.ToInt32 ()); 
+        }
+        catch (EntryPointNotFoundException) {
+          Activate ();
+        }
+        catch (DllNotFoundException) {
+          Activate ();
+        }
 	  }
 
 	  private void HideMe () {
@@ -228,8 +236,8 @@ namespace Musin {
               AddFolderToPlaylist (writer, folder);
             }
             HideMe ();
-            Process.Start (Musin.Properties.Settings.Default.PlayerLocation, "\"" + playListPath + "\"");
           }
+          Process.Start (Musin.Properties.Settings.Default.PlayerLocation, "\"" + playListPath + "\"");
 		}
       }
 

@@ -77,11 +77,11 @@ namespace Musin
     private string ConstructName(RootFolder root, string path)
     {
       path = path.Substring(root.Path.Length);
-      path = path.Trim('\\');
+      path = path.Trim(System.IO.Path.DirectorySeparatorChar);
       if (path.Length == 0)
         return root.Path;
 
-      string[] folders = path.Split('\\');
+      string[] folders = path.Split(System.IO.Path.DirectorySeparatorChar);
       StringBuilder sb = new StringBuilder();
       for (int i = 0; i < folders.Length - 1; i++)
       {

@@ -88,7 +88,7 @@ namespace Musin
     {
       try
       {
-        string appdata = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Bramedor Software\\Musin");
+        string appdata = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Bramedor Software", "Musin");
         string configFile = Path.Combine(appdata, "MusinFolders.xml");
         if (!Directory.Exists(appdata))
           Directory.CreateDirectory(appdata);
@@ -128,7 +128,7 @@ namespace Musin
     {
       try
       {
-        string appdata = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Bramedor Software\\Musin");
+        string appdata = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Bramedor Software", "Musin");
         string configFile = Path.Combine(appdata, "MusinFolders.xml");
         if (File.Exists(configFile))
         {

@@ -75,7 +75,7 @@ namespace Musin
     public List<IndexedFolder> Find(string input)
     {
       List<IndexedFolder> retval = null;
-      foreach (Match m in SplitToWordsRegex.Matches(input))
+      foreach (Match m in SplitToWordsRegex.Matches(RemoveDia(input.ToLower())))
       {
         string s = RemoveDia(m.Value.ToLower());
         if (index.ContainsKey(s))

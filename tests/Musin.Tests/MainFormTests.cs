@@ -15,7 +15,6 @@ namespace Musin.Tests
   /// </summary>
   public class MainFormTests : MusicTree
   {
-    private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
     private MainForm form;
 
     private void Start()
@@ -28,21 +27,16 @@ namespace Musin.Tests
       typeof(MainForm).GetMethod(method, Private, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(form, args);
     }
 
-    private T Field<T>(string name)
-    {
-      return (T)typeof(MainForm).GetField(name, Private).GetValue(form);
-    }
-
     /// <summary>
     /// shows the search box as the hotkey does, types the words and lets the search timer run out
     /// </summary>
     private ListBox Search(string words)
     {
       Call("hotkey_HotkeyPressed", form, EventArgs.Empty);
-      Field<TextBox>("searchBox").Text = words;
+      Field<TextBox>(form, "searchBox").Text = words;
       for (int i = 0; i < 4; i++)
         Call("searchingTimer_Tick", form, EventArgs.Empty);
-      return Field<ListBox>("searchResultsBox");
+      return Field<ListBox>(form, "searchResultsBox");
     }
 
     [Fact]
@@ -55,7 +49,7 @@ namespace Musin.Tests
       Start();
 
       Assert.Equal(Root, Indexer.Instance.RootFolders.Single().Path);
-      Assert.Equal(Settings.Default.GlobalKey, Field<MCLHotkey.SystemWideHotkeyComponent>("hotkey").HotKey);
+      Assert.Equal(Settings.Default.GlobalKey, Field<MCLHotkey.SystemWideHotkeyComponent>(form, "hotkey").HotKey);
     }
 
     [Fact]

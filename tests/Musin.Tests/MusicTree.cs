@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -38,6 +39,16 @@ namespace Musin.Tests
       foreach (string file in files)
         File.WriteAllText(Path.Combine(path, file), "");
       return path;
+    }
+
+    /// <summary>
+    /// binds the private members that the program's events and timers call
+    /// </summary>
+    public const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+    public static T Field<T>(object owner, string name)
+    {
+      return (T)owner.GetType().GetField(name, Private).GetValue(owner);
     }
 
     public static string[] Paths(List<IndexedFolder> folders)

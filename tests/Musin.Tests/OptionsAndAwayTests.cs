@@ -16,13 +16,6 @@ namespace Musin.Tests
   /// </summary>
   public class OptionsAndAwayTests : MusicTree
   {
-    private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-    private static T Field<T>(object owner, string name)
-    {
-      return (T)owner.GetType().GetField(name, Private).GetValue(owner);
-    }
-
     [Fact]
     public void OptionsOkStoresTheSettingsAndSavesTheFoldersThatStay()
     {

@@ -147,7 +147,7 @@ namespace Musin {
 	  }
 
 	  private void NextItem () {
-	    if(searchResultsBox.SelectedIndex < 0) {
+	    if(searchResultsBox.SelectedIndex < 0 && searchResultsBox.Items.Count > 0) {
 	      searchResultsBox.SelectedIndex = 0;
 	      return;
         }

@@ -58,6 +58,9 @@ namespace Musin.Tests
       Start();
       Call("hotkey_HotkeyPressed", form, EventArgs.Empty);
       Assert.True(form.Visible);
+      // Down before any search has listed a result selects nothing
+      Call("searchBox_KeyDown", form, new KeyEventArgs(Keys.Down));
+      Assert.Equal(-1, Field<ListBox>(form, "searchResultsBox").SelectedIndex);
 
       Call("searchBox_KeyDown", form, new KeyEventArgs(Keys.Escape));
       Assert.False(form.Visible);

@@ -168,8 +168,7 @@ namespace Musin {
 
       private StreamWriter NewPlayList () 
       {
-        StreamWriter writer = new StreamWriter (playListPath, false, Encoding.Default);
-		return writer;
+        return new StreamWriter (playListPath, false, Encoding.Default);
       }
 
       private void CreatePlayList (IndexedFolder folder)
@@ -305,10 +304,9 @@ namespace Musin {
               index++;
               int i = searchResultsBox.Items.Add (folder);
               if(height < maxHeight) {
-                int h = searchResultsBox.GetItemHeight (i);
-                height += h;
+                height += searchResultsBox.GetItemHeight (i);
               }
-              int w = (resultsBoxGraphics.MeasureString(folder.ToString(), searchResultsBox.Font)).ToSize().Width;
+              int w = resultsBoxGraphics.MeasureString(folder.ToString(), searchResultsBox.Font).ToSize().Width;
               if(w > width) {
                 width = w;
               }
